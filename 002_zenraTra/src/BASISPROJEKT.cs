@@ -45,6 +45,9 @@ namespace zenraTra
         private bool ThreadSynchro = false, SynchroStatus = true;
         private int  SynchroStarts = 0;
 
+        // letzter Messwert des Umgebungslichtsensors, 100 ist das Licht, für das der Raum gezeichnet wird
+        public double Lichtstaerke;
+
         public BASISPROJEKT()
         {
             BGlobals = new BASIS_GLOBALS(this);
@@ -801,6 +804,12 @@ namespace zenraTra
                 Arbeitsthread.Name = Text;
                 Arbeitsthread.Start();
 
+                // Umgebungslichtsensor: jeder neue Messwert geht an Lichtsensor_Handler, der Sensor endet mit dem Formular
+                LICHTSENSOR Lichtsensor = new LICHTSENSOR(DirectoryPath + "\\Lichtsensor.txt");
+                Lichtsensor.Messwert_geaendert += new EventHandler(Lichtsensor_Handler);
+                components = new Container();
+                components.Add(Lichtsensor);
+
                 // Timer zum einmaligen Aufruf der Programmschleife
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
                 // The one-shot timer runs the licence check and the menu rebuild after OnLoad
@@ -1123,6 +1132,12 @@ namespace zenraTra
             Panel.Text = BASIS_TEXTE.BasisTexte[BGlobals.User_Language-1, 2];
         }
 
+        // Eventhandler für neue Messwerte des Umgebungslichtsensors
+        public virtual void Lichtsensor_Handler(object sender, EventArgs ea)
+        {
+            Lichtstaerke = ((LICHTSENSOR)sender).Lichtstaerke;
+        }
+
         // Eventhandler für Menuepunkte im Hauptmenue
         protected virtual void HauptMenueOnSelect(object obj, EventArgs ea)
         {
@@ -1186,7 +1201,8 @@ namespace zenraTra
                 {
                     BDialog = new BASIS_DIALOG(BGlobals);
                     BDialog.Owner = this;
-                    BDialog.ShowDialog();
+                    // after OK the taken quality and offset reach screen and picture
+                    if (BDialog.ShowDialog() == DialogResult.OK) PanelOnResize(BGlobals.FormPanel, EventArgs.Empty);
                     BDialog.Dispose();
                     BDialog = null;
                     break;
@@ -1234,7 +1250,8 @@ namespace zenraTra
                 {
                     BDialog = new BASIS_DIALOG(BGlobals);
                     BDialog.Owner = this;
-                    BDialog.ShowDialog();
+                    // after OK the taken quality and offset reach screen and picture
+                    if (BDialog.ShowDialog() == DialogResult.OK) PanelOnResize(BGlobals.FormPanel, EventArgs.Empty);
                     BDialog.Dispose();
                     BDialog = null;
                     break;
