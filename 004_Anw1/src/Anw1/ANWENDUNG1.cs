@@ -350,31 +350,32 @@ namespace Anw1
 			}
 
 			// Hilfedatei oder Webseite
+			// The address is quoted, so it reaches the browser as one argument with its backslashes.
 			switch(Index)
 			{
 				// Programmfunktionen
 				case 2: switch(BGlobals.Help_Language)
 					{
 						// deutsch
-						case 1: System.Diagnostics.Process.Start("IExplore.exe", "File://" + this.DirectoryPath + @"\HTMLHelp\Deutsch\Programm.htm");
+						case 1: System.Diagnostics.Process.Start("IExplore.exe", "\"File://" + this.DirectoryPath + @"\HTMLHelp\Deutsch\Programm.htm""");
 							break;
 						// englisch
-						case 2: System.Diagnostics.Process.Start("IExplore.exe", "File://" + this.DirectoryPath + @"\HTMLHelp\English\Programm.htm");
+						case 2: System.Diagnostics.Process.Start("IExplore.exe", "\"File://" + this.DirectoryPath + @"\HTMLHelp\English\Programm.htm""");
 							break;
 						// spanisch
-						case 3: System.Diagnostics.Process.Start("IExplore.exe", "File://" + this.DirectoryPath + @"\HTMLHelp\Spanish\Programm.htm");
+						case 3: System.Diagnostics.Process.Start("IExplore.exe", "\"File://" + this.DirectoryPath + @"\HTMLHelp\Spanish\Programm.htm""");
 							break;
 						// portugiesisch
-						case 4: System.Diagnostics.Process.Start("IExplore.exe", "File://" + this.DirectoryPath + @"\HTMLHelp\Portuguese\Programm.htm");
+						case 4: System.Diagnostics.Process.Start("IExplore.exe", "\"File://" + this.DirectoryPath + @"\HTMLHelp\Portuguese\Programm.htm""");
 							break;
 						// italienisch
-						case 5: System.Diagnostics.Process.Start("IExplore.exe", "File://" + this.DirectoryPath + @"\HTMLHelp\Italian\Programm.htm");
+						case 5: System.Diagnostics.Process.Start("IExplore.exe", "\"File://" + this.DirectoryPath + @"\HTMLHelp\Italian\Programm.htm""");
 							break;
 						// französisch
-						case 6: System.Diagnostics.Process.Start("IExplore.exe", "File://" + this.DirectoryPath + @"\HTMLHelp\French\Programm.htm");
+						case 6: System.Diagnostics.Process.Start("IExplore.exe", "\"File://" + this.DirectoryPath + @"\HTMLHelp\French\Programm.htm""");
 							break;
 						// andere
-						case 7: System.Diagnostics.Process.Start("IExplore.exe", "File://" + this.DirectoryPath + @"\HTMLHelp\other\Programm.htm");
+						case 7: System.Diagnostics.Process.Start("IExplore.exe", "\"File://" + this.DirectoryPath + @"\HTMLHelp\other\Programm.htm""");
 							break;
 					}
 					break;
@@ -383,25 +384,25 @@ namespace Anw1
 				case 3: switch(BGlobals.Help_Language)
 					{
 						// deutsch
-						case 1: System.Diagnostics.Process.Start("IExplore.exe", "File://" + this.DirectoryPath + @"\HTMLHelp\Deutsch\Menue.htm");
+						case 1: System.Diagnostics.Process.Start("IExplore.exe", "\"File://" + this.DirectoryPath + @"\HTMLHelp\Deutsch\Menue.htm""");
 							break;
 						// englisch
-						case 2: System.Diagnostics.Process.Start("IExplore.exe", "File://" + this.DirectoryPath + @"\HTMLHelp\English\Menue.htm");
+						case 2: System.Diagnostics.Process.Start("IExplore.exe", "\"File://" + this.DirectoryPath + @"\HTMLHelp\English\Menue.htm""");
 							break;
 						// spanisch
-						case 3: System.Diagnostics.Process.Start("IExplore.exe", "File://" + this.DirectoryPath + @"\HTMLHelp\Spanish\Menue.htm");
+						case 3: System.Diagnostics.Process.Start("IExplore.exe", "\"File://" + this.DirectoryPath + @"\HTMLHelp\Spanish\Menue.htm""");
 							break;
 						// portugiesisch
-						case 4: System.Diagnostics.Process.Start("IExplore.exe", "File://" + this.DirectoryPath + @"\HTMLHelp\Portuguese\Menue.htm");
+						case 4: System.Diagnostics.Process.Start("IExplore.exe", "\"File://" + this.DirectoryPath + @"\HTMLHelp\Portuguese\Menue.htm""");
 							break;
 						// italienisch
-						case 5: System.Diagnostics.Process.Start("IExplore.exe", "File://" + this.DirectoryPath + @"\HTMLHelp\Italian\Menue.htm");
+						case 5: System.Diagnostics.Process.Start("IExplore.exe", "\"File://" + this.DirectoryPath + @"\HTMLHelp\Italian\Menue.htm""");
 							break;
 						// französisch
-						case 6: System.Diagnostics.Process.Start("IExplore.exe", "File://" + this.DirectoryPath + @"\HTMLHelp\French\Menue.htm");
+						case 6: System.Diagnostics.Process.Start("IExplore.exe", "\"File://" + this.DirectoryPath + @"\HTMLHelp\French\Menue.htm""");
 							break;
 						// andere
-						case 7: System.Diagnostics.Process.Start("IExplore.exe", "File://" + this.DirectoryPath + @"\HTMLHelp\other\Menue.htm");
+						case 7: System.Diagnostics.Process.Start("IExplore.exe", "\"File://" + this.DirectoryPath + @"\HTMLHelp\other\Menue.htm""");
 							break;
 					}
 					break;

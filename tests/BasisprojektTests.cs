@@ -1,0 +1,115 @@
+extern alias Basis;
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using BASISPROJEKT = Basis::zenraTra.BASISPROJEKT;
+
+public class BasisprojektTests
+{
+	[Fact]
+	public void Startet_und_der_Arbeitsthread_zeichnet_ins_Bild()
+	{
+		BASISPROJEKT Prj = Ui.Starte(() => new BASISPROJEKT());
+		try
+		{
+			Assert.Equal("Basisprojekt", Prj.Text);
+			Assert.Equal("Basisprojekt bereit...", Prj.BGlobals.StBar.Panels[0].Text);
+			Prj.ThreadSynchroStart();
+			Bitmap Bild = Prj.BGlobals.BasisBitmap;
+			Assert.True(Ui.Farben(Bild, new Rectangle(Point.Empty, Bild.Size)) > 5);
+			Prj.ThreadSynchroEnde();
+		}
+		finally { Ui.Schliesse(Prj); }
+		Assert.Empty(File.ReadAllText(Path.Combine(Ui.Ordner, "Basisprojekt_Exceptions.txt")));
+	}
+
+	[Fact]
+	public void Sprachwahl_baut_Menues_Titel_und_Statusleistenhilfe_neu()
+	{
+		BASISPROJEKT Prj = Ui.Starte(() => new BASISPROJEKT());
+		try
+		{
+			Prj.BGlobals.BasisHauptMenue.MenuItems[2].MenuItems[0].MenuItems[5].PerformClick();
+
+			MainMenu Menue = Prj.BGlobals.BasisHauptMenue;
+			Assert.Same(Menue, Prj.Menu);
+			Assert.Equal("Projet de base", Prj.Text);
+			Assert.Equal(new[] { "&Programme", "&Base", "&Aide" }, Menue.MenuItems.Cast<MenuItem>().Select(m => m.Text));
+			Assert.True(Menue.MenuItems[2].MenuItems[0].MenuItems[5].Checked);
+			Assert.Equal("&Réglages...", Prj.BGlobals.BasisKontextMenue.MenuItems[2].Text);
+			Assert.Equal(6, Prj.BGlobals.Help_Language);
+
+			Menue.MenuItems[1].MenuItems[3].PerformSelect();
+			Assert.Equal("charge une image depuis un fichier et l'affiche", Prj.BGlobals.StBar.Panels[0].Text);
+		}
+		finally { Ui.Schliesse(Prj); }
+	}
+
+	[Fact]
+	public void Pause_aus_beiden_Menues_setzt_beide_Haken_und_beendet_die_Bildanzeige()
+	{
+		BASISPROJEKT Prj = Ui.Starte(() => new BASISPROJEKT());
+		try
+		{
+			Prj.BGlobals.BasisHauptMenue.MenuItems[0].MenuItems[0].PerformClick();
+			Assert.True(Prj.BGlobals.Pause);
+			Assert.True(Prj.BGlobals.BasisHauptMenue.MenuItems[0].MenuItems[0].Checked);
+			Assert.True(Prj.BGlobals.BasisKontextMenue.MenuItems[0].Checked);
+
+			// a shown picture ends when drawing resumes
+			Prj.BGlobals.Image_Anzeige = true;
+			Prj.BGlobals.BasisKontextMenue.MenuItems[0].PerformClick();
+			Assert.False(Prj.BGlobals.Pause);
+			Assert.False(Prj.BGlobals.BasisHauptMenue.MenuItems[0].MenuItems[0].Checked);
+			Assert.False(Prj.BGlobals.BasisKontextMenue.MenuItems[0].Checked);
+			Assert.False(Prj.BGlobals.Image_Anzeige);
+		}
+		finally { Ui.Schliesse(Prj); }
+	}
+
+	[Fact]
+	public void Einstellungsdialog_OK_uebernimmt_und_bleibt_Abbrechen_aendert_nichts()
+	{
+		BASISPROJEKT Prj = Ui.Starte(() => new BASISPROJEKT());
+		try
+		{
+			Ui.Antwort = Dialog => Waehle(Dialog, 1, 2, false, DialogResult.OK);
+			Prj.BGlobals.BasisHauptMenue.MenuItems[1].MenuItems[0].PerformClick();
+			Assert.Equal(1, Prj.BGlobals.GrafikQualitaet);
+			Assert.Equal(2, Prj.BGlobals.PixelOffset);
+			Assert.False(Prj.BGlobals.BasisHauptMenueAnzeige);
+			Assert.Null(Prj.Menu);
+			Assert.Equal(SmoothingMode.AntiAlias, Prj.BGlobals.GDIPlus.SmoothingMode);
+			Assert.Equal(PixelOffsetMode.HighQuality, Prj.BGlobals.BitmapGrafik.PixelOffsetMode);
+
+			Ui.Antwort = Dialog => Waehle(Dialog, 3, 0, true, DialogResult.Cancel);
+			Prj.BGlobals.BasisKontextMenue.MenuItems[2].PerformClick();
+			Assert.Equal(1, Prj.BGlobals.GrafikQualitaet);
+			Assert.Equal(2, Prj.BGlobals.PixelOffset);
+			Assert.Null(Prj.Menu);
+		}
+		finally { Ui.Schliesse(Prj); }
+
+		Prj = Ui.Starte(() => new BASISPROJEKT(), false);
+		try
+		{
+			Assert.Equal(1, Prj.BGlobals.GrafikQualitaet);
+			Assert.Null(Prj.Menu);
+			Assert.Equal(PixelOffsetMode.HighQuality, Prj.BGlobals.GDIPlus.PixelOffsetMode);
+		}
+		finally { Ui.Schliesse(Prj); }
+	}
+
+	static void Waehle(Form Dialog, int Qualitaet, int Offset, bool Hauptmenue, DialogResult Knopf)
+	{
+		ComboBox[] Listen = Ui.Alle<ComboBox>(Dialog).ToArray();
+		Listen[0].SelectedIndex = Qualitaet;
+		Listen[1].SelectedIndex = Offset;
+		Ui.Alle<CheckBox>(Dialog).Single().Checked = Hauptmenue;
+		Ui.Alle<Button>(Dialog).Single(b => b.DialogResult == Knopf).PerformClick();
+	}
+}
