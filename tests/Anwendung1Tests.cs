@@ -122,26 +122,30 @@ public class Anwendung1Tests
 	}
 
 	[Fact]
-	public void Messwert_des_Lichtsensors_dunkelt_die_Waende_und_erreicht_den_Dialog()
+	public void Messwert_des_Lichtsensors_dunkelt_den_Raum_und_erreicht_den_Dialog()
 	{
 		ANWENDUNG1 Anw = Ui.Starte(() => new ANWENDUNG1());
 		try
 		{
+			// paused, so no shapes cover the floor that each reading repaints
+			Programmmenue(Anw, 0).PerformClick();
 			Programmmenue(Anw, 3).PerformClick();
-			Ui.Pumpe(500);
-			Assert.Equal(2, AGlobals(Anw).Raumgrafik);
-			Color Vorher = Anw.BGlobals.BasisBitmap.GetPixel(2, Anw.BGlobals.BasisBitmap.Height / 2);
-			File.WriteAllText(Path.Combine(Ui.Ordner, "Lichtsensor.txt"), "30");
-			Ui.Pumpe(3000, () => AGlobals(Anw).Umgebungslichtwert == 30);
-			Ui.Pumpe(100);
+			Color Dunkel = Messe(Anw, 30), Hell = Messe(Anw, 100);
 
-			Assert.Equal(30, AGlobals(Anw).Umgebungslichtwert);
+			Assert.True(Dunkel.G < Hell.G, Dunkel + " " + Hell);
 			Assert.True(AGlobals(Anw).neuer_Umgebungslichtwert);
-			Color Nachher = Anw.BGlobals.BasisBitmap.GetPixel(2, Anw.BGlobals.BasisBitmap.Height / 2);
-			Assert.True(Nachher.R + Nachher.G + Nachher.B < Vorher.R + Vorher.G + Vorher.B, Vorher + " " + Nachher);
-			Assert.Equal(30, Ui.Alle<NumericUpDown>(Anw.A1Dialog).Single().Value);
+			Assert.Equal(100, Ui.Alle<NumericUpDown>(Anw.A1Dialog).Single().Value);
 		}
 		finally { Ui.Schliesse(Anw); }
+	}
+
+	// writes the reading into the sensor's file and gives the floor's colour once it is drawn with it
+	static Color Messe(ANWENDUNG1 Anw, int Wert)
+	{
+		File.WriteAllText(Path.Combine(Ui.Ordner, "Lichtsensor.txt"), Wert.ToString());
+		Ui.Pumpe(3000, () => AGlobals(Anw).Umgebungslichtwert == Wert);
+		Assert.Equal(Wert, AGlobals(Anw).Umgebungslichtwert);
+		return Anw.BGlobals.BasisBitmap.GetPixel(Anw.BGlobals.BasisBitmap.Width / 2, Anw.BGlobals.BasisBitmap.Height / 2);
 	}
 
 	[Fact]

@@ -1692,14 +1692,18 @@ namespace zenraTra
         // Eventhandler für Druckseitenausgabe
         protected virtual void OnPrintPage(object obj, PrintPageEventArgs ppea)
         {
+            // Mono leaves the visible clip of a printer's Graphics empty; the margin bounds stand in for it there.
+            RectangleF Druckflaeche = ppea.Graphics.VisibleClipBounds;
+            if (Druckflaeche.IsEmpty) Druckflaeche = ppea.MarginBounds;
+
             // zu druckende Bitmapparamter ermitteln
             if (SeitenAnzHoriz == -1)
             {
                 // Tile counts come from integer division plus one, so an exact multiple still gets
                 // an extra tile; a 1200 px wide bitmap on a 600 px printable width gives
                 // 1200/600+1 = 3 columns, the third one empty.
-                SeitenAnzHoriz = BGlobals.BasisBitmap.Width / (int)ppea.Graphics.VisibleClipBounds.Width + 1;
-                SeitenAnzVert  = BGlobals.BasisBitmap.Height / (int)ppea.Graphics.VisibleClipBounds.Height + 1;
+                SeitenAnzHoriz = BGlobals.BasisBitmap.Width / (int)Druckflaeche.Width + 1;
+                SeitenAnzVert  = BGlobals.BasisBitmap.Height / (int)Druckflaeche.Height + 1;
                 DruckerSeitenAnz = SeitenAnzHoriz * SeitenAnzVert;
                 SeitenNrHoriz = SeitenNrVert = 0;
                 if (PrtDialog.PrinterSettings.PrintRange == PrintRange.SomePages)
@@ -1719,30 +1723,30 @@ namespace zenraTra
             }
 
             // Seitenposition der Bitmap ermitteln, falls Bitmapgröße im Verhältnis zur Seitengröße
-            PointF SeitenPosition = new PointF(ppea.Graphics.VisibleClipBounds.Width / 2 - BGlobals.BasisBitmap.Width / 2, 
-                                               ppea.Graphics.VisibleClipBounds.Height / 2 - BGlobals.BasisBitmap.Height / 2);
+            PointF SeitenPosition = new PointF(Druckflaeche.Width / 2 - BGlobals.BasisBitmap.Width / 2, 
+                                               Druckflaeche.Height / 2 - BGlobals.BasisBitmap.Height / 2);
             // The remainder is the leftover strip of the bitmap; a 700 px wide bitmap on a 600 px
             // page leaves 100 px. It is the draw size only when the bitmap fits on one page and is
             // centred.
-            SizeF Seitengroesse = new SizeF(BGlobals.BasisBitmap.Width % ppea.Graphics.VisibleClipBounds.Width, 
-                                            BGlobals.BasisBitmap.Height % ppea.Graphics.VisibleClipBounds.Height);
+            SizeF Seitengroesse = new SizeF(BGlobals.BasisBitmap.Width % Druckflaeche.Width, 
+                                            BGlobals.BasisBitmap.Height % Druckflaeche.Height);
             // Bildausgabe mit Clippen und gesondert Seitenpositionierung, falls Größer oder Kleiner als Bedruckungsfläche
 
             if (SeitenPosition.X < 0)
             {
                 SeitenPosition.X = 0;
-                Seitengroesse.Width = ppea.Graphics.VisibleClipBounds.Width;
+                Seitengroesse.Width = Druckflaeche.Width;
             }
             if (SeitenPosition.Y < 0)
             {
                 SeitenPosition.Y = 0;
-                Seitengroesse.Height = ppea.Graphics.VisibleClipBounds.Height;
+                Seitengroesse.Height = Druckflaeche.Height;
             }
             RectangleF SeitenRechteck = new RectangleF(SeitenPosition, Seitengroesse); // Zielverhältnisse
             // The source rectangle picks the current tile by column and row number times the
             // printable size, in bitmap pixels.
-            RectangleF BitmapRechteck = new RectangleF(SeitenNrHoriz*ppea.Graphics.VisibleClipBounds.Width, 
-                                                       SeitenNrVert*ppea.Graphics.VisibleClipBounds.Height, 
+            RectangleF BitmapRechteck = new RectangleF(SeitenNrHoriz*Druckflaeche.Width, 
+                                                       SeitenNrVert*Druckflaeche.Height, 
                                                        Seitengroesse.Width, Seitengroesse.Height);
 
             try
@@ -1763,7 +1767,7 @@ namespace zenraTra
             else if (SeitenAnzVert > 1)
             {
                 SeitenNrHoriz=0;
-                SeitenAnzHoriz = BGlobals.BasisBitmap.Width / (int)ppea.Graphics.VisibleClipBounds.Width + 1;
+                SeitenAnzHoriz = BGlobals.BasisBitmap.Width / (int)Druckflaeche.Width + 1;
                 SeitenAnzVert--;
                 SeitenNrVert++;
             }
