@@ -50,6 +50,7 @@ public class Anwendung1Tests
 			Assert.Equal(2, Anw.BGlobals.User_Language);
 			Assert.Equal("&Application 1", Anw.BGlobals.BasisHauptMenue.MenuItems[0].Text);
 			Assert.False(Anw.BGlobals.StBar.Visible);
+			Assert.NotNull(Anw.BGlobals.BasisBitmap);
 			Assert.True(Anw.BGlobals.Pause);
 			Assert.True(Programmmenue(Anw, 0).Checked);
 			Assert.Equal(0, AGlobals(Anw).Raumgrafik);
@@ -63,6 +64,7 @@ public class Anwendung1Tests
 	[InlineData("Testversion")]
 	public void Ohne_gueltigen_Schluessel_startet_die_Testversion_mit_Hinweis(string Schluessel)
 	{
+		Ui.Leere();
 		if (Schluessel != null)
 			File.WriteAllText(Path.Combine(Ui.Ordner, "Lizenzschluessel.txt"), Schluessel);
 		Ui.Dialoge.Clear();
@@ -73,11 +75,7 @@ public class Anwendung1Tests
 			Assert.Equal("Anwendung 1 (Testversion)", Anw.Text);
 			Assert.Contains(Ui.Dialoge, d => d.EndsWith("|Dies ist eine Testversion."));
 		}
-		finally
-		{
-			Ui.Schliesse(Anw);
-			File.Delete(Path.Combine(Ui.Ordner, "Lizenzschluessel.txt"));
-		}
+		finally { Ui.Schliesse(Anw); }
 	}
 
 	[Fact]

@@ -31,8 +31,7 @@ static class Ui
 	public static T Starte<T>(Func<T> Neu, bool Leer = true) where T : Form
 	{
 		if (Leer)
-			foreach (string Datei in new[] { "Init_Daten.bin", "Anw1_Daten.bin", "Lizenzschluessel.txt", "Lichtsensor.txt" })
-				File.Delete(Path.Combine(Ordner, Datei));
+			Leere();
 		if (Waechter == null)
 		{
 			Waechter = new System.Windows.Forms.Timer { Interval = 50 };
@@ -52,6 +51,12 @@ static class Ui
 		Form.Show();
 		Pumpe(1500);
 		return Form;
+	}
+
+	public static void Leere()
+	{
+		foreach (string Datei in new[] { "Init_Daten.bin", "Anw1_Daten.bin", "Lizenzschluessel.txt", "Lichtsensor.txt" })
+			File.Delete(Path.Combine(Ordner, Datei));
 	}
 
 	public static void Pumpe(int Millisekunden, Func<bool> Bis = null)

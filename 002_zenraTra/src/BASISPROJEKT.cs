@@ -571,7 +571,6 @@ namespace zenraTra
         protected void ErzeugeFormPanel(out Panel FormPanel)
         {
             FormPanel = new Panel ();
-            FormPanel.Parent = this;
             FormPanel.Dock = DockStyle.Fill;
             FormPanel.AutoScroll = false;
             FormPanel.Scroll += new ScrollEventHandler(PanelOnScroll);
@@ -580,6 +579,8 @@ namespace zenraTra
             FormPanel.Paint += new PaintEventHandler(PanelOnPaint);
             FormPanel.MouseDown += new MouseEventHandler (PanelOnMouseDown);
             FormPanel.MouseMove += new MouseEventHandler (PanelOnMouseMove);
+            // the panel joins the form only now, so its first size already reaches PanelOnResize
+            FormPanel.Parent = this;
         }
 
         // Methode zum Erzeugen der Menuepunkte und des Kontextmenues  
