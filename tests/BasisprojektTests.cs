@@ -104,6 +104,36 @@ public class BasisprojektTests
 		finally { Ui.Schliesse(Prj); }
 	}
 
+	[Fact]
+	public void Bild_speichern_und_wieder_laden()
+	{
+		BASISPROJEKT Prj = Ui.Starte(() => new BASISPROJEKT());
+		string Datei = Path.Combine(Path.GetTempPath(), "Bild_" + Guid.NewGuid().ToString("N") + ".png");
+		try
+		{
+			Ui.Antwort = Dialog => Ui.Datei(Dialog, Datei);
+			Prj.BGlobals.BasisHauptMenue.MenuItems[1].MenuItems[2].PerformClick();
+			Assert.True(Prj.BGlobals.Pause);
+			Color Gespeichert;
+			using (Bitmap Bild = new Bitmap(Datei))
+			{
+				Assert.Equal(Prj.BGlobals.BasisBitmap.Size, Bild.Size);
+				Gespeichert = Bild.GetPixel(Bild.Width / 4, Bild.Height / 4);
+			}
+
+			Prj.BGlobals.BasisBitmap.SetPixel(Prj.BGlobals.BasisBitmap.Width / 4, Prj.BGlobals.BasisBitmap.Height / 4, Color.FromArgb(255, 1, 2, 3));
+			Ui.Antwort = Dialog => Ui.Datei(Dialog, Datei);
+			Prj.BGlobals.BasisHauptMenue.MenuItems[1].MenuItems[3].PerformClick();
+			Assert.True(Prj.BGlobals.Image_Anzeige);
+			Assert.Equal(Gespeichert, Prj.BGlobals.BasisBitmap.GetPixel(Prj.BGlobals.BasisBitmap.Width / 4, Prj.BGlobals.BasisBitmap.Height / 4));
+		}
+		finally
+		{
+			Ui.Schliesse(Prj);
+			File.Delete(Datei);
+		}
+	}
+
 	static void Waehle(Form Dialog, int Qualitaet, int Offset, bool Hauptmenue, DialogResult Knopf)
 	{
 		ComboBox[] Listen = Ui.Alle<ComboBox>(Dialog).ToArray();

@@ -55,7 +55,8 @@ static class Ui
 
 	public static void Leere()
 	{
-		foreach (string Datei in new[] { "Init_Daten.bin", "Anw1_Daten.bin", "Lizenzschluessel.txt", "Lichtsensor.txt" })
+		foreach (string Datei in new[] { "Init_Daten.bin", "Anw1_Daten.bin", "Lizenzschluessel.txt", "Lichtsensor.txt",
+			"Basisprojekt_Exceptions.txt", "Anwendung 1_Exceptions.txt" })
 			File.Delete(Path.Combine(Ordner, Datei));
 	}
 
@@ -82,6 +83,13 @@ static class Ui
 			if (c is T) yield return (T)c;
 			foreach (T t in Alle<T>(c)) yield return t;
 		}
+	}
+
+	// types the file name into a file dialog (Mono's: the file type list, then the name) and accepts it
+	public static void Datei(Form Dialog, string Name)
+	{
+		Alle<ComboBox>(Dialog).Last(c => c.GetType() == typeof(ComboBox)).Text = Name;
+		((Button)Dialog.AcceptButton).PerformClick();
 	}
 
 	public static object Feld(object Objekt, string Name)
