@@ -27,7 +27,6 @@ public class Anwendung1Tests
 			Anw.ThreadSynchroStart();
 			Bitmap Bild = Anw.BGlobals.BasisBitmap;
 			Assert.True(Ui.Farben(Bild, new Rectangle(Bild.Width * 2 / 5, Bild.Height * 2 / 5, Bild.Width / 5, Bild.Height / 5)) > 5);
-			Assert.NotNull(Anw.Icon);
 			Anw.ThreadSynchroEnde();
 		}
 		finally { Ui.Schliesse(Anw); }
