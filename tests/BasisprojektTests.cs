@@ -1,9 +1,12 @@
 extern alias Basis;
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 using BASISPROJEKT = Basis::zenraTra.BASISPROJEKT;
@@ -108,9 +111,11 @@ public class BasisprojektTests
 	public void Bild_speichern_und_wieder_laden()
 	{
 		BASISPROJEKT Prj = Ui.Starte(() => new BASISPROJEKT());
-		string Datei = Path.Combine(Path.GetTempPath(), "Bild_" + Guid.NewGuid().ToString("N") + ".png");
+		string Ordner = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Bild_" + Guid.NewGuid().ToString("N"))).FullName;
+		string Datei = Path.Combine(Ordner, "Bild.png");
 		try
 		{
+			Letzte_Datei(Prj, Datei);
 			Ui.Antwort = Dialog => Ui.Datei(Dialog, Datei);
 			Prj.BGlobals.BasisHauptMenue.MenuItems[1].MenuItems[2].PerformClick();
 			Assert.True(Prj.BGlobals.Pause);
@@ -130,8 +135,49 @@ public class BasisprojektTests
 		finally
 		{
 			Ui.Schliesse(Prj);
-			File.Delete(Datei);
+			Directory.Delete(Ordner, true);
 		}
+	}
+
+	[Fact]
+	public void Animiertes_GIF_laden_zeigt_es_ohne_Warnung()
+	{
+		BASISPROJEKT Prj = Ui.Starte(() => new BASISPROJEKT());
+		string Ordner = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Bild_" + Guid.NewGuid().ToString("N"))).FullName;
+		string Datei = Path.Combine(Ordner, "Bild.gif");
+		// a looping GIF of 1 x 1 pixel with three frames, red, green and blue, of 0.1 s each: each
+		// frame's pixel is coded in 3 bits each as clear code 4, its colour, end code 5
+		var Bytes = new List<byte>(Encoding.ASCII.GetBytes("GIF89a"));
+		Bytes.AddRange(new byte[] { 1, 0, 1, 0, 0x81, 0, 0, 255, 0, 0, 0, 255, 0, 0, 0, 255, 0, 0, 0, 0x21, 0xFF, 11 });
+		Bytes.AddRange(Encoding.ASCII.GetBytes("NETSCAPE2.0"));
+		Bytes.AddRange(new byte[] { 3, 1, 0, 0, 0 });
+		for (int Farbe = 0; Farbe < 3; Farbe++)
+			Bytes.AddRange(new byte[] { 0x21, 0xF9, 4, 0, 10, 0, 0, 0, 0x2C, 0, 0, 0, 0, 1, 0, 1, 0, 0, 2, 2, (byte)(0x44 + 8 * Farbe), 1, 0 });
+		Bytes.Add(0x3B);
+		File.WriteAllBytes(Datei, Bytes.ToArray());
+		try
+		{
+			Letzte_Datei(Prj, Datei);
+			int Gezeigt = Ui.Dialoge.Count;
+			Ui.Antwort = Dialog => Ui.Datei(Dialog, Datei);
+			Prj.BGlobals.BasisHauptMenue.MenuItems[1].MenuItems[3].PerformClick();
+			Assert.True(Prj.BGlobals.Image_Anzeige);
+			Assert.True(ImageAnimator.CanAnimate(Prj.BGlobals.BasisBitmap));
+			Assert.Equal(Gezeigt + 1, Ui.Dialoge.Count); // the file dialog, no warning
+			Assert.Equal(0, Prj.BGlobals.catch_Ausnahmen);
+		}
+		finally
+		{
+			Ui.Schliesse(Prj);
+			Directory.Delete(Ordner, true);
+		}
+	}
+
+	// the file dialogs open in the folder of the last file saved or loaded; this start has none, so
+	// Mono would open its last folder, which may be gone
+	static void Letzte_Datei(BASISPROJEKT Prj, string Datei)
+	{
+		typeof(BASISPROJEKT).GetField("DialogFileName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Prj, Datei);
 	}
 
 	static void Waehle(Form Dialog, int Qualitaet, int Offset, bool Hauptmenue, DialogResult Knopf)

@@ -37,7 +37,7 @@ static class Ui
 			Waechter = new System.Windows.Forms.Timer { Interval = 50 };
 			Waechter.Tick += delegate
 			{
-				foreach (Form Dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+				foreach (Form Dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && Fertig(f)).ToList())
 				{
 					Dialoge.Add(Dialog.Text + "|" + string.Join("|", Alle<TextBox>(Dialog).Select(t => t.Text)));
 					Action<Form> a = Antwort;
@@ -83,6 +83,26 @@ static class Ui
 			if (c is T) yield return (T)c;
 			foreach (T t in Alle<T>(c)) yield return t;
 		}
+	}
+
+	// Mono's file dialog fills its file list on threads of its own, the thumbnails of the pictures
+	// last, and answering it before they are done locks it up: it is answered, as a user answers
+	// it, once it is drawn and that list is done
+	static bool Fertig(Form Dialog)
+	{
+		Control Liste = Alle<Control>(Dialog).FirstOrDefault(c => c.GetType().Name == "MWFFileView");
+		if (Liste == null)
+			return true;
+		object Vorschau = Liste.Visible ? Feld(Liste, "thumbCreator") : null;
+		if (Vorschau == null || ((ListView)Liste).Items.Cast<ListViewItem>().Select(i => Feld(i, "fsEntry")).Any(e => e != null
+			&& (bool)e.GetType().GetMethod("IsImageFile", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(e, null)
+			&& Feld(e, "<Image>k__BackingField") == null))
+			return false;
+		object Sperre = Feld(Vorschau, "lockobject");
+		if (!Monitor.TryEnter(Sperre))
+			return false;
+		Monitor.Exit(Sperre);
+		return true;
 	}
 
 	// types the file name into a file dialog (Mono's: the file type list, then the name) and accepts it

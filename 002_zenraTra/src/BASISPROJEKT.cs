@@ -1584,10 +1584,12 @@ namespace zenraTra
                         Image Image = Image.FromFile(OpenDialog.FileName);
                         BGlobals.BasisBitmap = new Bitmap(Image);
                         Image.Dispose();
+
+                        // Bitmapgrafik an die geladene Bitmap hängen
+                        // (only here: an animated image is indexed, and Graphics.FromImage refuses it)
+                        BGlobals.BitmapGrafik = Graphics.FromImage(BGlobals.BasisBitmap);
                     }
 
-                    // Bitmapgrafik an die geladene Bitmap hängen
-                    BGlobals.BitmapGrafik = Graphics.FromImage(BGlobals.BasisBitmap);
                     // Image_Anzeige makes PanelOnResize keep this bitmap and makes PanelOnPaint
                     // draw it with scrolling.
                     BGlobals.Image_Anzeige = true;
