@@ -164,6 +164,12 @@ public class BasisprojektTests
 			Assert.True(Prj.BGlobals.Image_Anzeige);
 			Assert.True(ImageAnimator.CanAnimate(Prj.BGlobals.BasisBitmap));
 			Assert.Equal(Gezeigt + 1, Ui.Dialoge.Count); // the file dialog, no warning
+
+			// drawing resumes on a fresh bitmap
+			Prj.BGlobals.BasisKontextMenue.MenuItems[0].PerformClick();
+			Ui.Pumpe(300);
+			Assert.False(Prj.BGlobals.Image_Anzeige);
+			Assert.NotNull(Prj.BGlobals.BitmapGrafik);
 			Assert.Equal(0, Prj.BGlobals.catch_Ausnahmen);
 		}
 		finally

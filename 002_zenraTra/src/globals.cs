@@ -416,15 +416,16 @@ namespace zenraTra
 
 		/// <summary>
 		/// Every new value goes to BPrj.Pause_Methode, which moves the pause ticks and ends the
-		/// picture display when drawing resumes.
+		/// picture display when drawing resumes; the worker sees the value only after that, so it
+		/// resumes on the fresh drawing bitmap.
 		/// </summary>
 		public bool Pause
 		{
 			get { return pause; }
 			set
 			{
-				pause = value;
 				BPrj.Pause_Methode(value);
+				pause = value;
 			}
 		}
 		private bool pause;
