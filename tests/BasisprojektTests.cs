@@ -180,7 +180,8 @@ public class BasisprojektTests
 	}
 
 	// the file dialogs open in the folder of the last file saved or loaded; this start has none, so
-	// Mono would open its last folder, which may be gone
+	// Mono would open its own last folder or, where that is gone, a desktop folder that may be
+	// missing too, and then refuse every name
 	static void Letzte_Datei(BASISPROJEKT Prj, string Datei)
 	{
 		typeof(BASISPROJEKT).GetField("DialogFileName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Prj, Datei);
