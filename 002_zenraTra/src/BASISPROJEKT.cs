@@ -161,18 +161,21 @@ namespace zenraTra
             //warten singnalisiert, dass GDI+ und Bitmap initialisiert sind
             while (BGlobals.GDIPlus == null || BGlobals.BitmapGrafik == null)
             {
+                if (!ProgLoop) return;
                 Arbeitsthread_pausieren(10);
             }
 
             do
             {
+                // SynchroStatus false means a drawing pass may be in progress; ThreadSynchroStart
+                // waits for it to turn true. It is cleared before ThreadSynchro is read, so a UI
+                // thread that still sees it true from an idle pass has set ThreadSynchro in time.
+                SynchroStatus = false;
+                Thread.MemoryBarrier();
                 // While a UI handler holds ThreadSynchro, the worker does not draw and sets
                 // SynchroStatus to true to tell the UI thread it is idle.
                 if (!ThreadSynchro)
                 {
-                    // SynchroStatus false means a drawing pass may be in progress;
-                    // ThreadSynchroStart waits for it to turn true.
-                    SynchroStatus = false;
                     Basis();
                     if (BGlobals.Pause && !BGlobals.Pause_Aussetzen) 
                     {
@@ -198,6 +201,7 @@ namespace zenraTra
         public void ThreadSynchroStart()
         {
             ThreadSynchro = true;
+            Thread.MemoryBarrier();
             SynchroStarts++;
             // If no worker exists yet, there is nothing to wait for; the flag is still set, so the
             // worker starts held off.
@@ -434,6 +438,7 @@ namespace zenraTra
                 BGlobals.SWriter.WriteLine(exc.Message);
                 BGlobals.SWriter.WriteLine(exc.Source+exc.StackTrace);
             }
+            if (Messagebox) MessageBox.Show(exc.Message, Text);
         }
 
         // Methode zum Lesen und Sichern der Programmdaten, gibt Zeiger auf Init-Daten-File zurück (für Test!)
@@ -1485,9 +1490,7 @@ namespace zenraTra
                 string Extension=Path.GetExtension(SaveDialog.FileName);
                 try 
                 {
-                    // The case labels are case sensitive, so ".PNG" or ".Jpg" fall to the default
-                    // and are written as PNG.
-                    switch(Extension) // Bitmap im Format passend zur gewählten Dateiendung speichern
+                    switch(Extension.ToLower()) // Bitmap im Format passend zur gewählten Dateiendung speichern
                     {
                         case ".bmp": BGlobals.BasisBitmap.Save (SaveDialog.FileName, ImageFormat.Bmp); break;
                         case ".png": BGlobals.BasisBitmap.Save (SaveDialog.FileName, ImageFormat.Png); break;
@@ -1541,6 +1544,8 @@ namespace zenraTra
                 // loading fails.
                 DialogFileName = OpenDialog.FileName;
 
+                // The worker is held off while the bitmap and its Graphics are replaced.
+                ThreadSynchroStart();
                 // vorhandene Bitmap und Bitmapgrafik disposen
                 if (BGlobals.BasisBitmap != null)
                 {
@@ -1620,6 +1625,7 @@ namespace zenraTra
                     BGlobals.Image_Anzeige = false;
                     PanelOnResize(BGlobals.FormPanel, EventArgs.Empty);
                 }
+                ThreadSynchroEnde();
             }
         }
 
@@ -1683,7 +1689,10 @@ namespace zenraTra
                         PrvDialog.Owner = this;
                         PrvDialog.Document = PrtDoc;
                         PrvDialog.ShowDialog();
+                        PrvDialog.Dispose();
                     }
+                    PgDialog.Dispose();
+                    PrtDoc.Dispose();
                 }
             }
             catch (Exception exc)

@@ -16,8 +16,9 @@ namespace zenraTra {
                 BPrj = new BASISPROJEKT();
                 Application.Run(BPrj);
             } catch (Exception ex) {
-                // If the constructor threw, BPrj is still null when this runs.
-                BPrj.Ausnahmeprotokollierung(ex, true);
+                // If the constructor threw, BPrj is still null and the error is only shown.
+                if (BPrj != null) BPrj.Ausnahmeprotokollierung(ex, true);
+                else MessageBox.Show(ex.ToString());
             }
         }
 

@@ -255,7 +255,8 @@ namespace Anw1
 			}
 			catch(Exception Ausnahme)
 			{
-				Appl1.Ausnahmeprotokollierung(Ausnahme, true);
+				if (Appl1 != null) Appl1.Ausnahmeprotokollierung(Ausnahme, true);
+				else MessageBox.Show(Ausnahme.ToString());
 			}
 		}
 
